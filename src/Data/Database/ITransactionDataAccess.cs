@@ -1,0 +1,9 @@
+namespace CampaignEditor.Data.Database
+{
+    /// <summary>
+    /// データコンテキストのトランザクションの中で使うデータベース
+    /// </summary>
+    public interface ITransactionDataAccess
+    {
+    }
+}

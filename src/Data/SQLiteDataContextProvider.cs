@@ -1,0 +1,26 @@
+using CampaignEditor.Data.Database;
+
+namespace CampaignEditor.Data
+{
+    /// <summary>
+    /// アカウントの SQLite ファイルのデータコンテキストを渡す（アプリケーションがアカウントごとに作る）
+    /// </summary>
+    public class SQLiteDataContextProvider : IDataContextProvider, IProcessingAccount
+    {
+        private readonly string _databaseFilePath;
+        private readonly long _accountId;
+        private SQLiteDataContext _current;
+
+        /// <param name="databaseFilePath">アカウントの SQLite ファイル（無ければスキーマを作る）</param>
+        /// <param name="accountId">アカウント ID</param>
+        public SQLiteDataContextProvider(string databaseFilePath, long accountId)
+        {
+            _databaseFilePath = databaseFilePath;
+            _accountId = accountId;
+        }
+
+        public IDataContext GetCurrent() => _current ?? (_current = new SQLiteDataContext(_databaseFilePath));
+
+        public long GetValidAccountId() => _accountId;
+    }
+}
