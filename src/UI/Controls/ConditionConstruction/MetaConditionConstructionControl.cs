@@ -13,12 +13,17 @@ namespace CampaignEditor.UI.Controls.ConditionConstruction
     public class MetaConditionConstructionControl : UserControl, IConditionConstructionControl
     {
         /// <summary>
-        /// 選択した保存済みの検索条件（設定すると一覧の条件を置き換える）
+        /// 選択した保存済みの検索条件（選択すると一覧の条件を置き換える。選択が外れても条件は残す）
         /// </summary>
         public static readonly DependencyProperty SelectedSavedConditionsProperty =
             DependencyProperty.Register("SelectedSavedConditions", typeof(IEnumerable<ConstructedCondition>), typeof(MetaConditionConstructionControl),
-                                        new PropertyMetadata(null,
-                                                             (o, args) => ((MetaConditionConstructionControl)o).ViewModel.SetConditions((IEnumerable<ConstructedCondition>)args.NewValue)));
+                                        new PropertyMetadata(null, (o, args) =>
+                                        {
+                                            if (args.NewValue != null)
+                                            {
+                                                ((MetaConditionConstructionControl)o).ViewModel.SetConditions((IEnumerable<ConstructedCondition>)args.NewValue);
+                                            }
+                                        }));
 
         private readonly TextBox _queryTextBox = new TextBox();
 

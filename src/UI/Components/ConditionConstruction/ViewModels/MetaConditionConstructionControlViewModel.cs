@@ -41,7 +41,7 @@ namespace CampaignEditor.UI.Components.ConditionConstruction.ViewModels
         public void SetConditions(IEnumerable<ConstructedCondition> conditions)
         {
             Conditions.Clear();
-            foreach (var condition in (conditions ?? Enumerable.Empty<ConstructedCondition>()).Where(x => x != null && !x.IsInvalid))
+            foreach (var condition in conditions.Where(x => x != null && !x.IsInvalid))
             {
                 Conditions.Add(condition);
             }
