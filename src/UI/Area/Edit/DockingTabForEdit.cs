@@ -3,7 +3,6 @@ using CampaignEditor.UI.Area.Edit.ViewModels;
 using CampaignEditor.UI.Area.Edit.Common;
 using CampaignEditor.UI.Area.Edit.Views;
 using CampaignEditor.UI.Messages;
-using CampaignEditor.Code.CodeMaster.SponsoredSearch.Common;
 using C1.Win.C1Command;
 using CampaignEditor.UI;
 using GalaSoft.MvvmLight.Messaging;

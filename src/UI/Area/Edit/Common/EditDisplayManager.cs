@@ -1,0 +1,52 @@
+using System;
+using System.Windows.Threading;
+
+namespace CampaignEditor.UI.Area.Edit.Common
+{
+    /// <summary>
+    /// タブページの編集単位と表示状態を管理し、表示中のタブだけ値の表示を更新する
+    /// </summary>
+    public sealed class EditDisplayManager
+    {
+        private readonly Dispatcher _dispatcher;
+        private Action _pendingUpdate;
+
+        public EditDisplayManager(Dispatcher dispatcher, EntityType entityType = null)
+        {
+            _dispatcher = dispatcher;
+            EntityType = entityType;
+        }
+
+        /// <summary>表示している編集単位のエンティティの種類</summary>
+        public EntityType EntityType { get; private set; }
+
+        /// <summary>タブページが表示中であるか</summary>
+        public bool IsDisplay { get; private set; }
+
+        /// <summary>
+        /// 編集単位と表示状態を設定する（entityType が null なら編集単位は変更しない）。表示になれば保留した更新を行う。
+        /// </summary>
+        public void Set(EntityType entityType, bool isDisplay)
+        {
+            if (entityType != null) EntityType = entityType;
+            IsDisplay = isDisplay;
+            if (isDisplay) Flush();
+        }
+
+        /// <summary>
+        /// 表示の更新を行う（非表示の間は、表示されるまで最後の更新を保留する）
+        /// </summary>
+        public void Update(Action update)
+        {
+            _pendingUpdate = update;
+            if (IsDisplay) Flush();
+        }
+
+        private void Flush()
+        {
+            var update = _pendingUpdate;
+            _pendingUpdate = null;
+            if (update != null) _dispatcher.BeginInvoke(update);
+        }
+    }
+}
