@@ -10,6 +10,7 @@ namespace CampaignEditor.UI.Area.Edit.Common
     {
         private readonly Dispatcher _dispatcher;
         private Action _pendingUpdate;
+        private bool _isDisplay;
 
         public EditDisplayManager(Dispatcher dispatcher, EntityType entityType = null)
         {
@@ -20,16 +21,13 @@ namespace CampaignEditor.UI.Area.Edit.Common
         /// <summary>表示している編集単位のエンティティの種類</summary>
         public EntityType EntityType { get; private set; }
 
-        /// <summary>タブページが表示中であるか</summary>
-        public bool IsDisplay { get; private set; }
-
         /// <summary>
         /// 編集単位と表示状態を設定する（entityType が null なら編集単位は変更しない）。表示になれば保留した更新を行う。
         /// </summary>
         public void Set(EntityType entityType, bool isDisplay)
         {
             if (entityType != null) EntityType = entityType;
-            IsDisplay = isDisplay;
+            _isDisplay = isDisplay;
             if (isDisplay) Flush();
         }
 
@@ -39,7 +37,7 @@ namespace CampaignEditor.UI.Area.Edit.Common
         public void Update(Action update)
         {
             _pendingUpdate = update;
-            if (IsDisplay) Flush();
+            if (_isDisplay) Flush();
         }
 
         private void Flush()

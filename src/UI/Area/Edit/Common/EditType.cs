@@ -4,58 +4,58 @@ using CampaignEditor.UI.Area.Edit.Views;
 namespace CampaignEditor.UI.Area.Edit.Common
 {
     /// <summary>
-    /// 編集単位（フィールド名は編集するエンティティの種類の名前）
+    /// 編集単位（フィールド名は編集するエンティティの種類の名前。Edit 属性を持つものは一括編集サービスで編集する）
     /// </summary>
     /// <remarks>
     /// 行・レスポンシブ広告の編集単位は無いため、IsRelationTab と IsResponsiveAdTab を設定するフィールドはありません。
     /// </remarks>
     public enum EditType
     {
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         Campaign,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true)]
+        [Edit(IsCampaignTab = true)]
         AdGroup,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         AdGroupCriterion,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         CampaignCriterion,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         BiddingStrategy,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true)]
+        [Edit(IsCampaignTab = true)]
         CampaignSharedSet,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         CampaignStatus,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         AdGroupStatus,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true)]
+        [Edit(IsCampaignTab = true)]
         DayOfTheWeekTimeZone,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         FeedFolder,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         FeedItemCallout,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         FeedItemPhoneNumber,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         FeedItemQuickLink,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         FeedItemStructuredSnippet,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         PageFeedTarget,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         RetargetingList,
-        [Edit(ViewType = typeof(EditView), IsCampaignTab = true, IsAdGroupTab = true)]
+        [Edit(IsCampaignTab = true, IsAdGroupTab = true)]
         RetargetingListAssociations,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         SharedCallout,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         SharedCriterion,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         SharedPageFeed,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         SharedPhoneNumber,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         SharedQuickLink,
-        [Edit(ViewType = typeof(EditView))]
+        [Edit]
         SharedStructuredSnippet,
         /// <summary>レスポンシブ広告（編集ビューは無い）</summary>
         Ad,
@@ -67,8 +67,8 @@ namespace CampaignEditor.UI.Area.Edit.Common
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class EditAttribute : Attribute
     {
-        /// <summary>編集ビューの型</summary>
-        public Type ViewType { get; set; }
+        /// <summary>編集ビューの型（すべての編集単位で共通の編集ビュー）</summary>
+        public Type ViewType => typeof(EditView);
 
         /// <summary>親キャンペーンのタブを表示するか</summary>
         public bool IsCampaignTab { get; set; }
