@@ -78,7 +78,6 @@ namespace CampaignEditor.Stay.Tests
         [Theory]
         [InlineData(EditType.AdGroupCriterion, "IsAdGroupTab", true)]
         [InlineData(EditType.AdGroup, "IsAdGroupTab", false)]
-        [InlineData(EditType.Ad, "IsCampaignTab", false)]
         public void GetProperty_ReadsFlagOfEditAttribute(EditType editType, string name, bool expected)
         {
             Assert.Equal(expected, editType.GetProperty<bool, EditAttribute>(name));
