@@ -12,21 +12,18 @@ namespace CampaignEditor.UI.Area.Edit.Common
         private Action _pendingUpdate;
         private bool _isDisplay;
 
+        /// <param name="dispatcher">タブページの編集コントロールの Dispatcher</param>
+        /// <param name="entityType">親タブが表示するエンティティの種類（編集ビューモデルが持つため保持しない）</param>
         public EditDisplayManager(Dispatcher dispatcher, EntityType entityType = null)
         {
             _dispatcher = dispatcher;
-            EntityType = entityType;
         }
 
-        /// <summary>表示している編集単位のエンティティの種類</summary>
-        public EntityType EntityType { get; private set; }
-
         /// <summary>
-        /// 編集単位と表示状態を設定する（entityType が null なら編集単位は変更しない）。表示になれば保留した更新を行う。
+        /// 表示状態を設定する（編集単位は編集ビューモデルが持つ）。表示になれば保留した更新を行う。
         /// </summary>
         public void Set(EntityType entityType, bool isDisplay)
         {
-            if (entityType != null) EntityType = entityType;
             _isDisplay = isDisplay;
             if (isDisplay) Flush();
         }
