@@ -119,29 +119,24 @@ namespace CampaignEditor.UI.Area.Edit.ViewModels
         /// </summary>
         public void ShowSubWindow()
         {
-            SubWindowContent content;
             if (PropertyName == "CustomParameters")
             {
-                var parameter = new UrlCustomParameter { Value = Value };
-                _owner.Messenger.Send(new ShowSubWindowMessage<UrlCustomParameter>
-                {
-                    SubView = typeof(UrlCustomParameterView),
-                    ViewOption = new ViewOption { Title = "カスタムパラメータの編集" },
-                    Content = parameter,
-                });
-                content = parameter;
+                ShowSubWindow(new UrlCustomParameter { Value = Value }, typeof(UrlCustomParameterView), "カスタムパラメータの編集");
             }
             else
             {
-                var dayOfTheWeek = new UrlDayOfTheWeek { Value = Value };
-                _owner.Messenger.Send(new ShowSubWindowMessage<UrlDayOfTheWeek>
-                {
-                    SubView = typeof(UrlDayOfTheWeekView),
-                    ViewOption = new ViewOption { Title = "配信スケジュールの編集" },
-                    Content = dayOfTheWeek,
-                });
-                content = dayOfTheWeek;
+                ShowSubWindow(new UrlDayOfTheWeek { Value = Value }, typeof(UrlDayOfTheWeekView), "配信スケジュールの編集");
             }
+        }
+
+        private void ShowSubWindow<T>(T content, Type subView, string title) where T : SubWindowContent
+        {
+            _owner.Messenger.Send(new ShowSubWindowMessage<T>
+            {
+                SubView = subView,
+                ViewOption = new ViewOption { Title = title },
+                Content = content,
+            });
             if (content.IsApplied) Value = content.Value;
         }
     }
