@@ -81,6 +81,7 @@ namespace CampaignEditor.Stay.Example
                 }
                 return true;
             });
+            provider.Dispose();
             return 0;
         }
     }

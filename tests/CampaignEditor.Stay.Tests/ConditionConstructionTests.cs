@@ -41,6 +41,11 @@ namespace CampaignEditor.Stay.Tests
         private static string Render(IEnumerable<SearchConditionFreeItemDTO> items) =>
             string.Join(";", items.Select(x => $"{(int)x.Type:x}:{x.Operator}:{x.Text.Replace(Environment.NewLine, "|")}"));
 
+        private static SearchConditionDTO SavedDto(params SearchConditionFreeItemDTO[] freeItems) =>
+            new SearchConditionDTO("保存", SearchTarget.EntityName, new SimpleComponentDTO(), ComponentType.EntityName, string.Empty,
+                UserStatuses.All, UserStatuses.All, UserStatuses.All, ApprovalStatuses.All, AdTypes.All, CarrierNames.All, UserStatuses.All,
+                ApprovalStatuses.All, KeywordMatchTypes.All, freeItems.ToList());
+
         private string Search(string query)
         {
             var viewModel = CreateViewModel();
@@ -77,18 +82,14 @@ namespace CampaignEditor.Stay.Tests
         public void SetSavedCondition_TurnsDtosBackIntoConditions()
         {
             var viewModel = CreateViewModel();
-            var dto = new SearchConditionDTO("保存", SearchTarget.EntityName, new SimpleComponentDTO(), ComponentType.EntityName, string.Empty,
-                UserStatuses.All, UserStatuses.All, UserStatuses.All, ApprovalStatuses.All, AdTypes.All, CarrierNames.All, UserStatuses.All,
-                ApprovalStatuses.All, KeywordMatchTypes.All, new List<SearchConditionFreeItemDTO>
-                {
-                    new SearchConditionFreeItemDTO((LegacyType)0x40001, ComparingOperator.Equal, "1"),
-                    new SearchConditionFreeItemDTO((LegacyType)0x30001, ComparingOperator.WhenLessThanOrEqualTo, "2024/01/02 10:00:00"),
-                    new SearchConditionFreeItemDTO(LegacyType.FullSurroundings, ComparingOperator.Equal, "START"),
-                    new SearchConditionFreeItemDTO((LegacyType)0x20011, ComparingOperator.Equal, "a"),
-                    new SearchConditionFreeItemDTO((LegacyType)0x20011, ComparingOperator.Equal, "b"),
-                    new SearchConditionFreeItemDTO(LegacyType.FullSurroundings, ComparingOperator.Equal, "END"),
-                    new SearchConditionFreeItemDTO((LegacyType)0x2ffff, ComparingOperator.Equal, "x"),
-                });
+            var dto = SavedDto(
+                new SearchConditionFreeItemDTO((LegacyType)0x40001, ComparingOperator.Equal, "1"),
+                new SearchConditionFreeItemDTO((LegacyType)0x30001, ComparingOperator.WhenLessThanOrEqualTo, "2024/01/02 10:00:00"),
+                new SearchConditionFreeItemDTO(LegacyType.FullSurroundings, ComparingOperator.Equal, "START"),
+                new SearchConditionFreeItemDTO((LegacyType)0x20011, ComparingOperator.Equal, "a"),
+                new SearchConditionFreeItemDTO((LegacyType)0x20011, ComparingOperator.Equal, "b"),
+                new SearchConditionFreeItemDTO(LegacyType.FullSurroundings, ComparingOperator.Equal, "END"),
+                new SearchConditionFreeItemDTO((LegacyType)0x2ffff, ComparingOperator.Equal, "x"));
 
             viewModel.SetSavedCondition(new[] { dto });
 
@@ -103,6 +104,23 @@ namespace CampaignEditor.Stay.Tests
                 },
                 conditions.Select(x => x.ToString()));
             Assert.Equal(new[] { false, false, false, true }, conditions.Select(x => x.IsInvalid));
+        }
+
+        [Fact]
+        public void SetSavedCondition_TakesTheOpenedEntitysFieldOfASharedCode_AndAllFieldWordsSavedWithCrLf()
+        {
+            _opened = EntityTypeCollection.Instance.RetargetingListAssociations;
+            var viewModel = CreateViewModel();
+            var dto = SavedDto(
+                new SearchConditionFreeItemDTO((LegacyType)0x20011, ComparingOperator.Equal, "a"),
+                new SearchConditionFreeItemDTO((LegacyType)0x20239, ComparingOperator.Equal, "t"),
+                new SearchConditionFreeItemDTO(LegacyType.AllField, ComparingOperator.BeingIncluded, "foo\r\nbar") { IsAllWordsSearch = true });
+
+            viewModel.SetSavedCondition(new[] { dto });
+
+            Assert.Equal(
+                new[] { "RetargetingListAssociations.CampaignName Equal a", "RetargetingListAssociations.TargetListTrackId Equal t", "AllField BeingIncluded foo|bar" },
+                viewModel.SavedConditions["保存"].Select(x => x.ToString()));
         }
 
         [Fact]
@@ -147,6 +165,7 @@ namespace CampaignEditor.Stay.Tests
         [InlineData("Campaign.CampaignName NotEmpty", "20011:NotEmpty:;20011:EndsWith:")]
         [InlineData("Campaign.Amount Empty", "10012:Empty:")]
         [InlineData("Campaign.CampaignName Equal a OR Campaign.CampaignId Equal 1|2", "2:Equal:START;20011:Equal:a;20228:Equal:1|2;2:Equal:END")]
+        [InlineData("RetargetingListAssociations.TargetListTrackId Equal 5", "20239:Equal:5")]
         public void GetConditions_EmptyNotEmptyAndOrConditions(string query, string expected)
         {
             Assert.Equal(expected, Search(query));
@@ -159,7 +178,7 @@ namespace CampaignEditor.Stay.Tests
             var viewModel = CreateViewModel();
             SearchConditionDTO saved = null;
             viewModel.SetSaveCommand(dto => saved = dto);
-            _meta.AddConditionQuery("Campaign.CampaignName Equal a");
+            _meta.AddConditionQuery("Campaign.CampaignName Equal a\nCampaign.CampaignName Equal b OR Campaign.CampaignId Equal 1");
 
             Assert.Empty(viewModel.GetConditions().FreeItems);
             viewModel.SaveConditionsCommand.Execute(_meta);

@@ -67,6 +67,20 @@ INSERT INTO CampaignCriterion (accountId, campaignId, adGroupId, criterionId, te
             }
         }
 
+        [Fact]
+        public void Dispose_ClosesTheAccountFileSoAnotherConnectionCanWrite()
+        {
+            var provider = CreateProvider(out var path);
+
+            provider.Dispose();
+
+            using (var conn = new SQLiteConnection($"Data Source={path};Default Timeout=1"))
+            {
+                conn.Open();
+                Assert.Equal(4, new SQLiteCommand("UPDATE Campaign SET status = 'エラー'", conn).ExecuteNonQuery());
+            }
+        }
+
         public static IEnumerable<object[]> EntityCases => new[]
         {
             // 広告グループ名が無い(1)、キャンペーンが無い(4)

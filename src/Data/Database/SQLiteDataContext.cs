@@ -6,9 +6,9 @@ using CampaignEditor.DBAccess;
 namespace CampaignEditor.Data.Database
 {
     /// <summary>
-    /// アカウントの SQLite ファイルのデータコンテキスト。開いたトランザクションを常に一つ持つ
+    /// アカウントの SQLite ファイルのデータコンテキスト。開いたトランザクションを常に一つ持つ（Dispose で閉じる）
     /// </summary>
-    public class SQLiteDataContext : IDataContext, ITransactionDataAccess, IConnectionAccessor
+    public class SQLiteDataContext : IDataContext, ITransactionDataAccess, IConnectionAccessor, IDisposable
     {
         private readonly SQLiteConnection _connection;
         private SQLiteTransaction _transaction;
@@ -17,17 +17,25 @@ namespace CampaignEditor.Data.Database
         {
             var isNew = !File.Exists(databaseFilePath);
             _connection = new SQLiteConnection($"Data Source={databaseFilePath}");
-            _connection.Open();
-            if (isNew)
+            try
             {
-                using (var stream = typeof(SQLiteDataContext).Assembly.GetManifestResourceStream("CampaignEditor.Data.Database.AccountSchema.sql"))
-                using (var reader = new StreamReader(stream))
-                using (var command = new SQLiteCommand(reader.ReadToEnd(), _connection))
+                _connection.Open();
+                if (isNew)
                 {
-                    command.ExecuteNonQuery();
+                    using (var stream = typeof(SQLiteDataContext).Assembly.GetManifestResourceStream("CampaignEditor.Data.Database.AccountSchema.sql"))
+                    using (var reader = new StreamReader(stream))
+                    using (var command = new SQLiteCommand(reader.ReadToEnd(), _connection))
+                    {
+                        command.ExecuteNonQuery();
+                    }
                 }
+                _transaction = _connection.BeginTransaction();
             }
-            _transaction = _connection.BeginTransaction();
+            catch
+            {
+                _connection.Dispose();
+                throw;
+            }
         }
 
         public ITransactionDataAccess Account => this;
@@ -40,5 +48,12 @@ namespace CampaignEditor.Data.Database
         }
 
         public T UseConnection<T>(Func<SQLiteConnection, SQLiteTransaction, T> action) => action(_connection, _transaction);
+
+        /// <summary>確定していないトランザクションを戻し、ファイルを閉じる</summary>
+        public void Dispose()
+        {
+            _transaction?.Dispose();
+            _connection.Dispose();
+        }
     }
 }

@@ -19,8 +19,8 @@ namespace CampaignEditor.UI.Components.ConditionConstruction
 
         public event EventHandler CanExecuteChanged
         {
-            add { }
-            remove { }
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
         }
 
         public bool CanExecute(object parameter) => _canExecute?.Invoke() ?? true;

@@ -404,7 +404,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         {
             if (orConditions == null || !orConditions.Any() || !searchConditionType.HasValue || string.IsNullOrEmpty(openedEntityNodeUniqueName))
             {
-                return null;
+                return new List<SearchConditionFreeItemDTO>();
             }
 
 
@@ -793,7 +793,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
                 { ConditionEntityTypeCollection.Instance.RetargetingListAssociations.LogicalNameOwner, (DBAccess.DTO.SearchConditionType)0x40193 },
                 { ConditionEntityTypeCollection.Instance.RetargetingListAssociations.LogicalNameCampaignTrackId, (DBAccess.DTO.SearchConditionType)0x20229 },
                 { ConditionEntityTypeCollection.Instance.RetargetingListAssociations.LogicalNameAdGroupTrackId, (DBAccess.DTO.SearchConditionType)0x20231 },
-                { ConditionEntityTypeCollection.Instance.RetargetingListAssociations.LogicalNameTargetListTrackId, (DBAccess.DTO.SearchConditionType)0x20231 },
+                { ConditionEntityTypeCollection.Instance.RetargetingListAssociations.LogicalNameTargetListTrackId, (DBAccess.DTO.SearchConditionType)0x20239 },
                 { ConditionEntityTypeCollection.Instance.RetargetingListAssociations.LogicalNameClosingReason, (DBAccess.DTO.SearchConditionType)0x40194 },
 
                 { ConditionEntityTypeCollection.Instance.PageFeedTarget.LogicalNameCampaignName, (DBAccess.DTO.SearchConditionType)0x20011 },
@@ -998,7 +998,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
                 return new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(
                     new AllFieldNode(),
                     SearchConditionOperator.First(ope => ope.Value == freeItem.Operator).Key,
-                    freeItem.Text.Split(Environment.NewLine.ToCharArray()),
+                    freeItem.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries),
                     targetIsAllField: true,
                     isInvalid: false
                 );
@@ -1011,8 +1011,8 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
             }
 
             // 検索タイプから対象ノードを取得する
-            var node = allFiledTypeNodes.FirstOrDefault(
-                x => x.UniqueName == SearchConditionTypeMapper.FirstOrDefault(y => y.Value == freeItem.Type).Key);
+            var node = allFiledTypeNodes.Where(x => SearchConditionTypeMapper.TryGetValue(x.UniqueName, out var type) && type == freeItem.Type)
+                .OrderBy(x => x.Parent?.UniqueName != openedEntityNode.UniqueName).FirstOrDefault();
             return new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(
                 node,
                 SearchConditionOperator.First(ope => ope.Value == freeItem.Operator).Key,
