@@ -30,7 +30,7 @@ namespace CampaignEditor.UI.Components.ConditionConstruction
 
         public MetaConditionConstructionModel()
         {
-            var entityGroupNode = new GroupNode("EntityNodeGroup", NodeType.EntityNodeGroup1);
+            var entityGroupNode = new GroupNode("EntityNodeGroup", NodeType.EntityNodeGroup);
             foreach (var master in ConditionEntityTypeCollection.Instance.Collection)
             {
                 var entityNode = new EntityNode(master.LogicalName, entityGroupNode);

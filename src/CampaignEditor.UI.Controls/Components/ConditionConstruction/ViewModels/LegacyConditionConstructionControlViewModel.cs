@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CampaignEditor.DBAccess.DTO;
+using CampaignEditor.UI.Components.ConditionConstruction;
 using CampaignEditor.UI.Components.ConditionConstruction.Types;
 using CampaignEditor.UI.Components.ConditionConstruction.ViewModels;
 using CampaignEditor.UI.Controls.ConditionConstruction.Common;
@@ -16,11 +17,11 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
 {
     public class LegacyConditionConstructionControlViewModel : ViewModelBase
     {
-        private CampaignEditor.UI.Components.ConditionConstruction.ConfirmCommand _confirmCommand;
-        private CampaignEditor.UI.Components.ConditionConstruction.SaveConditionsCommand _saveConditionsCommand;
-        private CampaignEditor.UI.Components.ConditionConstruction.RemoveHistoryCommand _removeHistoryCommand;
+        private ConfirmCommand _confirmCommand;
+        private SaveConditionsCommand _saveConditionsCommand;
+        private RemoveHistoryCommand _removeHistoryCommand;
         private IList<ConditionConstructionMaster> _conditionConstructionMaster;
-        private Dictionary<string, IEnumerable<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition>> _savedConditions;
+        private Dictionary<string, IEnumerable<ConstructedCondition>> _savedConditions;
 
         // 検索する対象ノードを取得するための関数
         internal Func<IEnumerable<IConditionNode>> GetCollection { get; set; }
@@ -39,7 +40,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         internal Func<EntityNode> GetOpenedEntityNodeFunction { get; set; }
 
         // 検索条件を取得するための関数
-        internal Func<IEnumerable<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition>>
+        internal Func<IEnumerable<ConstructedCondition>>
             GetConstructedConditions { get; set; }
 
         // プリセットのIConditionNodeのリストを取得するための関数
@@ -52,19 +53,19 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         }
         #region プロパティ
 
-        public CampaignEditor.UI.Components.ConditionConstruction.ConfirmCommand ConfirmCommand
+        public ConfirmCommand ConfirmCommand
         {
             get { return _confirmCommand; }
             set { Set(ref _confirmCommand, value); }
         }
 
-        public CampaignEditor.UI.Components.ConditionConstruction.SaveConditionsCommand SaveConditionsCommand
+        public SaveConditionsCommand SaveConditionsCommand
         {
             get { return _saveConditionsCommand; }
             set { Set(ref _saveConditionsCommand, value); }
         }
 
-        public CampaignEditor.UI.Components.ConditionConstruction.RemoveHistoryCommand RemoveHistoryCommand
+        public RemoveHistoryCommand RemoveHistoryCommand
         {
             get { return _removeHistoryCommand; }
             set { Set(ref _removeHistoryCommand, value); }
@@ -76,7 +77,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
             set { Set(ref _conditionConstructionMaster, value); }
         }
 
-        public Dictionary<string, IEnumerable<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition>> SavedConditions
+        public Dictionary<string, IEnumerable<ConstructedCondition>> SavedConditions
         {
             get { return _savedConditions; }
             set { Set(ref _savedConditions, value); }
@@ -92,7 +93,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// <param name="confirmAction">検索確定時の処理</param>
         internal void SetConfirmCommand(Action<SearchConditionDTO> confirmAction)
         {
-            ConfirmCommand = new CampaignEditor.UI.Components.ConditionConstruction.ConfirmCommand(
+            ConfirmCommand = new ConfirmCommand(
                 conditions =>
                 {
                     Loggers.Shared.Information("画面[検索窓]操作[検索実行");
@@ -106,7 +107,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// <param name="action">検索条件保存時処理</param>
         internal void SetSaveCommand(Action<SearchConditionDTO> action)
         {
-            SaveConditionsCommand = new CampaignEditor.UI.Components.ConditionConstruction.SaveConditionsCommand(
+            SaveConditionsCommand = new SaveConditionsCommand(
                 (saveText, conditions) =>
                 {
                     Loggers.Shared.Information("画面[検索窓]操作[検索条件を保存(" + saveText + ")]");
@@ -120,7 +121,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// <param name="action">検索条件削除時処理</param>
         internal void SetDeleteHistoryCommand(Action<string> action)
         {
-            RemoveHistoryCommand = new CampaignEditor.UI.Components.ConditionConstruction.RemoveHistoryCommand(action, () => true);
+            RemoveHistoryCommand = new RemoveHistoryCommand(action, () => true);
         }
 
         /// <summary>
@@ -151,7 +152,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// <param name="parameters">検索条件リスト</param>
         /// <returns>検索条件</returns>
         private SearchConditionDTO CreateSearchConditionDto(string saveText,
-            IEnumerable<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition> parameters,
+            IEnumerable<ConstructedCondition> parameters,
             bool isSave = false)
         {
             return new SearchConditionDTO(
@@ -178,7 +179,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// </summary>
         /// <param name="parameters">検索条件リスト</param>
         /// <returns>条件</returns>
-        private List<SearchConditionFreeItemDTO> CreateFreeItems(IEnumerable<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition> parameters, bool isSave)
+        private List<SearchConditionFreeItemDTO> CreateFreeItems(IEnumerable<ConstructedCondition> parameters, bool isSave)
         {
             // 開いているEntityNodeを取得
             var openedEntityNode = this.GetOpenedEntityNodeFunction();
@@ -228,7 +229,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
                                 .Select(
                                     x =>
                                         this.CreateSearchConditionFreeItemDto(
-                                            new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(
+                                            new ConstructedCondition(
                                                 x, parameter.SearchConditionType,
                                                 parameter.GetSearchValues(openedEntityNode.UniqueName), false,
                                                 false), openedEntityNodeUniqueName)));
@@ -238,7 +239,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
                             conditions.AddRange(this.GetOrConditions(parameter.SearchConditionType,
                                 searchNodes
                                     .Where(x => x.SearchConditionGroupType == SearchConditionGroupType.String)
-                                    .Select(x => new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(
+                                    .Select(x => new ConstructedCondition(
                                         x, parameter.SearchConditionType,
                                         parameter.GetSearchValues(openedEntityNode.UniqueName), false, false)).ToList(),
                                 openedEntityNodeUniqueName));
@@ -296,7 +297,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// </summary>
         /// <param name="condition">検索条件</param>
         /// <returns>検索条件フリーアイテム</returns>
-        private SearchConditionFreeItemDTO CreateSearchConditionFreeItemDto(CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition condition,
+        private SearchConditionFreeItemDTO CreateSearchConditionFreeItemDto(ConstructedCondition condition,
             string openedEntityNodeUniqueName)
         {
 
@@ -344,13 +345,13 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// <param name="openedEntityNodeUniqueName">ユニーク名</param>
         /// <returns>空条件を含めたor条件リスト</returns>
         private List<SearchConditionFreeItemDTO> GetOrConditionsForEmpty(
-            CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition condition,
+            ConstructedCondition condition,
             string openedEntityNodeUniqueName)
         {
-            var conditions = new List<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition>
+            var conditions = new List<ConstructedCondition>
                                  {
                                      condition,
-                                     new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(condition.ConditionNode,
+                                     new ConstructedCondition(condition.ConditionNode,
                                                                               SearchConditionType.Equal,
                                                                               new[] { string.Empty },
                                                                               condition.TargetIsAllField,
@@ -360,14 +361,14 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         }
 
         private List<SearchConditionFreeItemDTO> GetAndConditionsForNotEmpty(
-            CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition condition,
+            ConstructedCondition condition,
             string openedEntityNodeUniqueName)
         {
             var conditions = new List<SearchConditionFreeItemDTO>
                              {
                                  this.CreateSearchConditionFreeItemDto(condition, openedEntityNodeUniqueName),
                                  // 空を返すようにする
-                                 this.CreateSearchConditionFreeItemDto(new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(condition.ConditionNode,
+                                 this.CreateSearchConditionFreeItemDto(new ConstructedCondition(condition.ConditionNode,
                                                                               SearchConditionType.EndsWith,
                                                                               new[] { string.Empty },
                                                                               condition.TargetIsAllField,
@@ -384,7 +385,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// <param name="openedEntityNodeUniqueName">ユニーク名</param>
         /// <returns>OR検索条件</returns>
         private List<SearchConditionFreeItemDTO> GetOrConditions(
-            CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition condition,
+            ConstructedCondition condition,
             string openedEntityNodeUniqueName)
         {
             return this.GetOrConditions(condition.SearchConditionType, condition.OrConditions.ToList(),
@@ -399,7 +400,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// <param name="openedEntityNodeUniqueName">ユニーク名</param>
         /// <returns>OR検索条件</returns>
         private List<SearchConditionFreeItemDTO> GetOrConditions(SearchConditionType? searchConditionType,
-            List<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition> orConditions,
+            List<ConstructedCondition> orConditions,
             string openedEntityNodeUniqueName)
         {
             if (orConditions == null || !orConditions.Any() || !searchConditionType.HasValue || string.IsNullOrEmpty(openedEntityNodeUniqueName))
@@ -935,7 +936,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// エンティティノードを持つグループノードを取得
         /// </summary>
         private static IConditionNode GetHasEntityNodesGroupNode(IEnumerable<IConditionNode> collection) =>
-            collection.FirstOrDefault(x => x.NodeType == NodeType.EntityNodeGroup1
+            collection.FirstOrDefault(x => x.NodeType == NodeType.EntityNodeGroup
                                             && ((GroupNode)x).HasEntityNode);
         private static IEnumerable<IConditionNode> GetAllFieldTypeNodes(IEnumerable<IConditionNode> collection) =>
             GetHasEntityNodesGroupNode(collection).Children.SelectMany(x => x.Children);
@@ -944,18 +945,18 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// 前回使用した条件(SearchConditionDTO)から検索窓で使えるフォーマットを生成
         /// </summary>
         /// <param name="dtos">検索条件</param>
-        /// <param name="allFiledTypeNodes">検索対象のノード郡</param>
+        /// <param name="allFieldTypeNodes">検索対象のノード郡</param>
         /// <returns>検索窓で使用するデータフォーマット</returns>
-        private Dictionary<string, IEnumerable<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition>> CreateSavedConditions(
+        private Dictionary<string, IEnumerable<ConstructedCondition>> CreateSavedConditions(
             IEnumerable<SearchConditionDTO> dtos,
-            IEnumerable<IConditionNode> allFiledTypeNodes)
+            IEnumerable<IConditionNode> allFieldTypeNodes)
         {
-            return dtos.ToDictionary<SearchConditionDTO, string, IEnumerable<CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition>>(
+            return dtos.ToDictionary<SearchConditionDTO, string, IEnumerable<ConstructedCondition>>(
                 dto => dto.SearchConditionName,
                 dto =>
                 {
                     var freeItems = NormalizationFreeItems(dto.FreeItems);
-                    return freeItems.Select(freeItem => ConvertFreeItemToConstructedCondition(freeItem, allFiledTypeNodes)).ToList();
+                    return freeItems.Select(freeItem => ConvertFreeItemToConstructedCondition(freeItem, allFieldTypeNodes)).ToList();
                 });
         }
 
@@ -966,10 +967,10 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         public void SetSavedCondition(IEnumerable<SearchConditionDTO> dtos)
         {
             IConditionNode[] collection = this.GetCollection().ToArray();
-            IConditionNode[] allFiledTypeNodes = GetAllFieldTypeNodes(collection).ToArray();
+            IConditionNode[] allFieldTypeNodes = GetAllFieldTypeNodes(collection).ToArray();
             this.SavedConditions = CreateSavedConditions(
                                         dtos,
-                                        allFiledTypeNodes.Union(GetPresetNodesFunction()));
+                                        allFieldTypeNodes.Union(GetPresetNodesFunction()));
         }
 
         /// <summary>
@@ -987,15 +988,15 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
         /// 旧検索条件モデルの条件を新モデルのConstructedConditionにする
         /// </summary>
         /// <param name="freeItem">条件</param>
-        /// <param name="allFiledTypeNodes">コピー対象のノード</param>
+        /// <param name="allFieldTypeNodes">コピー対象のノード</param>
         /// <returns>コピーした条件</returns>
-        private CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition
+        private ConstructedCondition
             ConvertFreeItemToConstructedCondition(SearchConditionFreeItemDTO freeItem,
-            IEnumerable<IConditionNode> allFiledTypeNodes)
+            IEnumerable<IConditionNode> allFieldTypeNodes)
         {
             if (freeItem.IsAllWordsSearch)
             {
-                return new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(
+                return new ConstructedCondition(
                     new AllFieldNode(),
                     SearchConditionOperator.First(ope => ope.Value == freeItem.Operator).Key,
                     freeItem.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries),
@@ -1011,9 +1012,9 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
             }
 
             // 検索タイプから対象ノードを取得する
-            var node = allFiledTypeNodes.Where(x => SearchConditionTypeMapper.TryGetValue(x.UniqueName, out var type) && type == freeItem.Type)
+            var node = allFieldTypeNodes.Where(x => SearchConditionTypeMapper.TryGetValue(x.UniqueName, out var type) && type == freeItem.Type)
                 .OrderBy(x => x.Parent?.UniqueName != openedEntityNode.UniqueName).FirstOrDefault();
-            return new CampaignEditor.UI.Components.ConditionConstruction.ConstructedCondition(
+            return new ConstructedCondition(
                 node,
                 SearchConditionOperator.First(ope => ope.Value == freeItem.Operator).Key,
                 freeItem.Text.Split(Environment.NewLine.ToCharArray())
@@ -1071,7 +1072,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
             var result = new List<SearchConditionFreeItemDTO>();
             var or = new List<SearchConditionFreeItemDTO>();
             var orFlag = false;
-            var sameCondition = false;
+            var hasDifferentCondition = false;
             SearchConditionFreeItemDTO prev = null;
             foreach (var dto in dtos)
             {
@@ -1106,7 +1107,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
                     // OR検索が終わった
                     if (!orFlag)
                     {
-                        if (sameCondition || prev == null)
+                        if (hasDifferentCondition || prev == null)
                         {
                             // 直前の条件と異なる条件を含む場合、またはPrevがNullの場合はそのまま登録する
                             result.AddRange(or);
@@ -1125,7 +1126,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
                     else
                     {
                         // OR検索開始したので、フラグチェック条件を初期化する。
-                        sameCondition = false;
+                        hasDifferentCondition = false;
                         prev = null;
                     }
 
@@ -1138,7 +1139,7 @@ namespace CampaignEditor.UI.Controls.Components.ConditionConstruction.ViewModels
                     if (prev.Type != dto.Type || prev.Operator != dto.Operator)
                     {
                         // 条件が異なる
-                        sameCondition = true;
+                        hasDifferentCondition = true;
                     }
                 }
 

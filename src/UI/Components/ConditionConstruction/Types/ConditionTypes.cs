@@ -4,7 +4,7 @@ namespace CampaignEditor.UI.Components.ConditionConstruction.Types
     public enum NodeType
     {
         /// <summary>エンティティノードのグループ</summary>
-        EntityNodeGroup1,
+        EntityNodeGroup,
 
         /// <summary>プリセットのグループ</summary>
         PresetGroup,
