@@ -60,26 +60,26 @@ namespace CampaignEditor.Validation
 
     public IEnumerable<DataRow> CreateRowsForCampaignCriterion<T>(EntityType entityType, IEnumerable<T> entities, out ComponentType componentType) where T : IEntity
     {
-      ComponentType? tmp = null;
-      var r = entities.Select(entity =>
+      ComponentType? criterionComponentType = null;
+      var rows = entities.Select(entity =>
       {
-        var o = entity as CampaignCriterion;
-        tmp = o.AdGroupId.HasValue ? ComponentType.NegativeAdGroupCriterion : ComponentType.NegativeCampaignCriterion;
-        var s = new NegativeCriterionViewEntitiesDataTable().NewNegativeCriterionViewEntitiesRow();
-        s.campaignId = o.CampaignId;
-        if (o.AdGroupId.HasValue) { s.adGroupId = o.AdGroupId.Value; }
-        s.criterionId = o.CriterionId;
-        return s;
+        var criterion = entity as CampaignCriterion;
+        criterionComponentType = criterion.AdGroupId.HasValue ? ComponentType.NegativeAdGroupCriterion : ComponentType.NegativeCampaignCriterion;
+        var row = new NegativeCriterionViewEntitiesDataTable().NewNegativeCriterionViewEntitiesRow();
+        row.campaignId = criterion.CampaignId;
+        if (criterion.AdGroupId.HasValue) { row.adGroupId = criterion.AdGroupId.Value; }
+        row.criterionId = criterion.CriterionId;
+        return row;
       }).ToArray();
-      if (tmp.HasValue)
+      if (criterionComponentType.HasValue)
       {
-        componentType = tmp.Value;
+        componentType = criterionComponentType.Value;
       }
       else
       {
-        throw new System.InvalidOperationException("対象データがありません");
+        throw new InvalidOperationException("対象データがありません");
       }
-      return r;
+      return rows;
 
     }
 
@@ -89,45 +89,45 @@ namespace CampaignEditor.Validation
       {
         return entities.Select(entity =>
         {
-          var o = entity as Campaign;
-          var r = new AddFormCampaignViewEntitiesDataTable().NewAddFormCampaignViewEntitiesRow();
-          r.campaignId = o.CampaignId;
-          return r;
+          var campaign = entity as Campaign;
+          var row = new AddFormCampaignViewEntitiesDataTable().NewAddFormCampaignViewEntitiesRow();
+          row.campaignId = campaign.CampaignId;
+          return row;
         });
       }
       if (entityType == EntityInfo.SponsoredSearch.AdGroup)
       {
         return entities.Select(entity =>
         {
-          var o = entity as AdGroup;
-          var r = new AddFormAdGroupViewEntitiesDataTable().NewAddFormAdGroupViewEntitiesRow();
-          r.campaignId = o.CampaignId;
-          r.adGroupId = o.AdGroupId;
-          return r;
+          var adGroup = entity as AdGroup;
+          var row = new AddFormAdGroupViewEntitiesDataTable().NewAddFormAdGroupViewEntitiesRow();
+          row.campaignId = adGroup.CampaignId;
+          row.adGroupId = adGroup.AdGroupId;
+          return row;
         });
       }
       if (entityType == EntityInfo.SponsoredSearch.AdGroupAd)
       {
         return entities.Select(entity =>
         {
-          var o = entity as AdGroupAd;
-          var r = new AdGroupAdEntitiesDataTable().NewAdGroupAdEntitiesRow();
-          r.campaignId = o.CampaignId;
-          r.adGroupId = o.AdGroupId;
-          r.adId = o.AdId;
-          return r;
+          var ad = entity as AdGroupAd;
+          var row = new AdGroupAdEntitiesDataTable().NewAdGroupAdEntitiesRow();
+          row.campaignId = ad.CampaignId;
+          row.adGroupId = ad.AdGroupId;
+          row.adId = ad.AdId;
+          return row;
         });
       }
       if (entityType == EntityInfo.SponsoredSearch.AdGroupCriterion)
       {
         return entities.Select(entity =>
         {
-          var o = entity as AdGroupCriterion;
-          var r = new AdGroupViewCriterionDataTable().NewAdGroupViewCriterionRow();
-          r.campaignId = o.CampaignId;
-          r.adGroupId = o.AdGroupId;
-          r.criterionId = o.CriterionId;
-          return r;
+          var criterion = entity as AdGroupCriterion;
+          var row = new AdGroupViewCriterionDataTable().NewAdGroupViewCriterionRow();
+          row.campaignId = criterion.CampaignId;
+          row.adGroupId = criterion.AdGroupId;
+          row.criterionId = criterion.CriterionId;
+          return row;
         });
       }
       throw new NotImplementedException($"{entityType?.Name}のValidatorが実装されていません");
@@ -147,13 +147,12 @@ namespace CampaignEditor.Validation
           var hasAnyErr = checkFactory.Invoke(conn, tran).StartEntityValidationCheck(collection);
           if (hasAnyErr)
           {
-            DBAccess.Data.DBAccess.UpdateEntitiyStatus(conn, tran, componentType, accountId, collection);
+            DBAccess.Data.DBAccess.UpdateEntityStatus(conn, tran, componentType, accountId, collection);
           }
         }
         return true;
       });
       dataContext.Commit();
-      return;
     }
   }
 }

@@ -16,7 +16,7 @@ namespace CampaignEditor.DBAccess.Data
         /// <summary>
         /// チェックで誤りのあった対象の状態をエラーにし、その ErrorBit を記録する（誤りの無いものはそのまま）
         /// </summary>
-        public static void UpdateEntitiyStatus(SQLiteConnection conn, SQLiteTransaction tran, ComponentType componentType, long accountId, IEnumerable<ValidTargetDTO> targets)
+        public static void UpdateEntityStatus(SQLiteConnection conn, SQLiteTransaction tran, ComponentType componentType, long accountId, IEnumerable<ValidTargetDTO> targets)
         {
             var sql = $"UPDATE {EntityCommand.GetTableName(componentType)} SET status = @status, errorBit = @errorBit";
             foreach (var target in targets.Where(t => t.ErrorBit != ErrorBit.None))
