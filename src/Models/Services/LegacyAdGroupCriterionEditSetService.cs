@@ -63,15 +63,15 @@ namespace CampaignEditor.Models.Services
                     }
                     break;
                 case "Advanced":
-                    if (value != null && Enum.TryParse(value.ToString(), out AdGroupCriterion_Advanced pr))
+                    if (value != null && Enum.TryParse(value.ToString(), out AdGroupCriterion_Advanced adv))
                     {
-                        value = pr.GetDisplayText();
+                        value = adv.GetDisplayText();
                     }
                     break;
                 case "DlAdvanced":
-                    if (value != null && Enum.TryParse(value.ToString(), out AdGroupCriterion_Advanced il))
+                    if (value != null && Enum.TryParse(value.ToString(), out AdGroupCriterion_Advanced dladv))
                     {
-                        value = il.GetDisplayText();
+                        value = dladv.GetDisplayText();
                     }
                     break;
                 case "TrademarkStatus":
