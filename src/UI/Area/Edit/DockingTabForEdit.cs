@@ -22,7 +22,7 @@ namespace CampaignEditor.UI.Area.Edit
     {
         private readonly Dictionary<string, EditDisplayManager> _displayManagers;
         private readonly Dictionary<string, EditViewModelManager> _viewModelManagers;
-        private const int Margin = 30;
+        private const int HeightMargin = 30;
         private int _defaultHeight;
         private EntityType _currentEntityType;
         private static int _id;
@@ -240,7 +240,7 @@ namespace CampaignEditor.UI.Area.Edit
             else
             {
                 SlideShowPage(0);
-                maxHeight += Margin;
+                maxHeight += HeightMargin;
                 ResizeHeight(_areaHeight.ContainsKey(_currentEntityType) && _areaHeight[_currentEntityType].Height != -1 ? _areaHeight[_currentEntityType].Height : (_tabPages[_tabPageTextStandard].Top + maxHeight));
             }
         }
