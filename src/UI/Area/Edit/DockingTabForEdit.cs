@@ -181,9 +181,9 @@ namespace CampaignEditor.UI.Area.Edit
                 if (editKind.GetProperty<bool, EditAttribute>("IsRelationTab"))
                 {
                     Enum.TryParse(editKind.GetProperty<string, EditAttribute>("RelationTabKey"), out EditType relationTabType);
-                    maxHeight = ResetTabPage(_tabPages[_tabPageTextRelation], false,
+                    maxHeight = Math.Max(maxHeight, ResetTabPage(_tabPages[_tabPageTextRelation], false,
                         _displayManagers[_tabPageTextStandard],
-                        relationTabType, editKind == EditType.Campaign);
+                        relationTabType, editKind == EditType.Campaign));
                 }
                 else
                 {
@@ -192,8 +192,8 @@ namespace CampaignEditor.UI.Area.Edit
 
                 if (editKind.GetProperty<bool, EditAttribute>("IsAdGroupTab"))
                 {
-                    maxHeight = ResetTabPage(_tabPages[_tabPageTextParentAdGroup], true,
-                        _displayManagers[_tabPageTextParentAdGroup], EditType.AdGroup);
+                    maxHeight = Math.Max(maxHeight, ResetTabPage(_tabPages[_tabPageTextParentAdGroup], true,
+                        _displayManagers[_tabPageTextParentAdGroup], EditType.AdGroup));
                 }
                 else
                 {
@@ -202,8 +202,8 @@ namespace CampaignEditor.UI.Area.Edit
 
                 if (editKind.GetProperty<bool, EditAttribute>("IsCampaignTab"))
                 {
-                    maxHeight = ResetTabPage(_tabPages[_tabPageTextParentCampaign], true,
-                        _displayManagers[_tabPageTextParentCampaign], EditType.Campaign);
+                    maxHeight = Math.Max(maxHeight, ResetTabPage(_tabPages[_tabPageTextParentCampaign], true,
+                        _displayManagers[_tabPageTextParentCampaign], EditType.Campaign));
                 }
                 else
                 {
@@ -212,8 +212,8 @@ namespace CampaignEditor.UI.Area.Edit
 
                 if (editKind.GetProperty<bool, EditAttribute>("IsResponsiveAdTab"))
                 {
-                    maxHeight = ResetTabPage(_tabPages[_tabPageTextResponsiveAd], false,
-                        _displayManagers[_tabPageTextResponsiveAd], EditType.Ad);
+                    maxHeight = Math.Max(maxHeight, ResetTabPage(_tabPages[_tabPageTextResponsiveAd], false,
+                        _displayManagers[_tabPageTextResponsiveAd], EditType.Ad));
                 }
                 else
                 {
@@ -222,8 +222,8 @@ namespace CampaignEditor.UI.Area.Edit
 
                 if (type != null)
                 {
-                    maxHeight = ResetTabPage(_tabPages[_tabPageTextStandard], false,
-                        _displayManagers[_tabPageTextStandard], editKind);
+                    maxHeight = Math.Max(maxHeight, ResetTabPage(_tabPages[_tabPageTextStandard], false,
+                        _displayManagers[_tabPageTextStandard], editKind));
                 }
                 else
                 {
