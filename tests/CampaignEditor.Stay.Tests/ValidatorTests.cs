@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using CampaignEditor.Data;
 using CampaignEditor.DBAccess;
+using CampaignEditor.DBAccess.GridDataSet;
 using CampaignEditor.Models;
 using CampaignEditor.Models.Entities;
 using CampaignEditor.SponsoredSearch;
@@ -109,6 +110,14 @@ INSERT INTO CampaignCriterion (accountId, campaignId, adGroupId, criterionId, te
             new LegacyValidator(provider).Check(1, Type(entityTypeName), entities);
 
             Assert.Equal(expected, ReadStatuses(path, entityTypeName));
+        }
+
+        [Fact]
+        public void CreateRowsForCampaignCriterion_LeavesTheAdGroupIdOfACampaignNegativeKeywordEmpty()
+        {
+            var rows = new LegacyValidator(CreateProvider(out _)).CreateRowsForCampaignCriterion(Type("CampaignCriterion"), new[] { new CampaignCriterion { CampaignId = 1, CriterionId = 2000 } }, out _);
+
+            Assert.Null(((NegativeCriterionViewEntitiesRow)rows.Single()).adGroupId);
         }
 
         [Theory]

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace CampaignEditor.DBAccess.GridDataSet
@@ -100,7 +101,7 @@ namespace CampaignEditor.DBAccess.GridDataSet
         }
 
         public long campaignId { get => GetKey(nameof(campaignId)); set => this[nameof(campaignId)] = value; }
-        public long adGroupId { get => GetKey(nameof(adGroupId)); set => this[nameof(adGroupId)] = value; }
+        public long? adGroupId { get => IsNull(nameof(adGroupId)) ? (long?)null : GetKey(nameof(adGroupId)); set => this[nameof(adGroupId)] = (object)value ?? DBNull.Value; }
         public long criterionId { get => GetKey(nameof(criterionId)); set => this[nameof(criterionId)] = value; }
     }
 }
