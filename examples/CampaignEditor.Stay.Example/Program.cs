@@ -39,7 +39,7 @@ namespace CampaignEditor.Stay.Example
             var campaigns = new List<Campaign>();
             ((IConnectionAccessor)provider.GetCurrent().Account).UseConnection((conn, tran) =>
             {
-                var command = new SQLiteCommand("SELECT id, campaignId, campaignName, userStatus FROM Campaign WHERE accountId = @accountId ORDER BY id", conn, tran);
+                using var command = new SQLiteCommand("SELECT id, campaignId, campaignName, userStatus FROM Campaign WHERE accountId = @accountId ORDER BY id", conn, tran);
                 command.Parameters.AddWithValue("@accountId", accountId);
                 using (var reader = command.ExecuteReader())
                 {
@@ -70,7 +70,7 @@ namespace CampaignEditor.Stay.Example
             }
             ((IConnectionAccessor)provider.GetCurrent().Account).UseConnection((conn, tran) =>
             {
-                var command = new SQLiteCommand("SELECT campaignId, status, errorBit FROM Campaign WHERE accountId = @accountId ORDER BY id", conn, tran);
+                using var command = new SQLiteCommand("SELECT campaignId, status, errorBit FROM Campaign WHERE accountId = @accountId ORDER BY id", conn, tran);
                 command.Parameters.AddWithValue("@accountId", accountId);
                 using (var reader = command.ExecuteReader())
                 {
